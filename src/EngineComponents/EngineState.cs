@@ -1,5 +1,4 @@
 using System.Windows;
-using CorsairEffectsEngine.Enums;
 
 namespace CorsairEffectsEngine.EngineComponents
 {

@@ -412,7 +412,7 @@ namespace CorsairEffectsEngine.EngineComponents
             CorsairEffectsEngine.Input.InputDeviceExtensions.RegisterOnInput((sender, eventArgs) =>
             {
                 // We are only interested in key downs. Not key ups.
-                if (eventArgs.Action == InputAction.KeyDown)
+                if (eventArgs.Action == InputAction.Pressed)
                 {
                     // Find the enum that matches what the Corsair Input manager gave us and register it with the engine.
                     HardwareLedId singleMatchingEnumValue;
