@@ -140,8 +140,7 @@ namespace CorsairEffectsEngine.EngineComponents
             copySettings.DefinedRows = DefinedRows.ShallowCopy();
             copySettings.CpuUsage = CpuUsage.ShallowCopy();
             copySettings.WindowsAccent = WindowsAccent.ShallowCopy();
-            // GpuUsage is not replaced above, so the copy still shares the same CSGpuUsage
-            // instance with the original.
+            copySettings.GpuUsage = GpuUsage.ShallowCopy();
             return copySettings;
         }
 
@@ -541,9 +540,8 @@ namespace CorsairEffectsEngine.EngineComponents
 
         public SelectedKeySettings ShallowCopy()
         {
-            // The Active array is shared with the original, so toggling a key in the copy also
-            // changes the source.
             SelectedKeySettings newSettings = (SelectedKeySettings)this.MemberwiseClone();
+            newSettings.Active = (bool[])this.Active.Clone();
             return newSettings;
         }
 
