@@ -17,7 +17,7 @@ using Xceed.Wpf.Toolkit;
 using CUE.NET.Devices.Generic;
 using CorsairEffectsEngine.Controls;
 using CorsairEffectsEngine.EngineComponents;
-using CEE;
+using static CorsairEffectsEngine.CEE;
 using CorsairEffectsEngine.Support_Classes;
 
 namespace CorsairEffectsEngine
@@ -446,6 +446,7 @@ namespace CorsairEffectsEngine
             };
             if (dialog.ShowDialog() != true) return;
             Options.Settings.CuePath = dialog.FileName;
+            CuePathTextBox.Text = dialog.FileName;
         }
 
         //////////////////////////////////////////////
