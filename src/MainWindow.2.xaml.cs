@@ -22,9 +22,9 @@ namespace CorsairEffectsEngine
             switch (connectionId)
             {
             case 1:
-            this.ContentRendered += new System.EventHandler(this.Window_ContentRendered);
-            this.Loaded += new System.Windows.RoutedEventHandler(this.Window_Loaded);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.Window_Closing);
+            ((CorsairEffectsEngine.MainWindow)(target)).ContentRendered += new System.EventHandler(this.Window_ContentRendered);
+            ((CorsairEffectsEngine.MainWindow)(target)).Loaded += new System.Windows.RoutedEventHandler(this.Window_Loaded);
+            ((CorsairEffectsEngine.MainWindow)(target)).Closing += new System.ComponentModel.CancelEventHandler(this.Window_Closing);
                 return;
             case 2:
             ((System.Windows.Controls.MenuItem)(target)).Click += new System.Windows.RoutedEventHandler(this.PauseResumeEngine);
