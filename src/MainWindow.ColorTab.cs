@@ -79,6 +79,59 @@ namespace CorsairEffectsEngine
 			// An empty box stores a refresh time of 0.
 			this.EditingLayer.Colors.WindowsAccent.RefreshTime = this.ColorEffect_WindowsAccent_RefreshTimeUpDown.Value ?? 0;
 		}
+		// Update window elements from EditingLayer.
+		private void ColorSettingsToWindow()
+		{
+			this.ColorEffect_Solid_ColorPicker.SelectedColor = this.EditingLayer.Colors.Solid.Color;
+			this.ColorEffect_Breathe_Color1ColorPicker.SelectedColor = this.EditingLayer.Colors.Breathe.Color1;
+			this.ColorEffect_Breathe_Color2ColorPicker.SelectedColor = this.EditingLayer.Colors.Breathe.Color2;
+			this.ColorEffect_Breathe_Time1UpDown.Value = this.EditingLayer.Colors.Breathe.Color1Time;
+			this.ColorEffect_Breathe_TimeTransitionUpDown.Value = this.EditingLayer.Colors.Breathe.TransitionTime;
+			this.ColorEffect_Breathe_Time2UpDown.Value = this.EditingLayer.Colors.Breathe.Color2Time;
+
+			this.ColorEffect_SpectrumCycle_CycleTimeUpDown.Value = this.EditingLayer.Colors.SpectrumCycle.CycleTime;
+			this.ColorEffect_SpectrumCycle_BrightnessUpDown.Value = this.EditingLayer.Colors.SpectrumCycle.Brightness;
+			this.ColorEffect_SpectrumCycle_OpacityUpDown.Value = this.EditingLayer.Colors.SpectrumCycle.Opacity;
+			this.ColorEffect_SpectrumCycle_InvertCheckBox.IsChecked = this.EditingLayer.Colors.SpectrumCycle.Invert;
+
+			this.ColorEffect_Gradient_Color1Picker.SelectedColor = this.EditingLayer.Colors.Gradient.Color1;
+			this.ColorEffect_Gradient_Color2Picker.SelectedColor = this.EditingLayer.Colors.Gradient.Color2;
+			this.ColorEffect_Gradient_Color3Picker.SelectedColor = this.EditingLayer.Colors.Gradient.Color3;
+			this.ColorEffect_Gradient_Color4Picker.SelectedColor = this.EditingLayer.Colors.Gradient.Color4;
+			this.ColorEffect_Gradient_Color5Picker.SelectedColor = this.EditingLayer.Colors.Gradient.Color5;
+			this.ColorEffect_Gradient_Color3CheckBox.IsChecked = this.EditingLayer.Colors.Gradient.Color3Enabled;
+			this.ColorEffect_Gradient_Color4CheckBox.IsChecked = this.EditingLayer.Colors.Gradient.Color4Enabled;
+			this.ColorEffect_Gradient_Color5CheckBox.IsChecked = this.EditingLayer.Colors.Gradient.Color5Enabled;
+
+			this.ColorEffect_Rainbow_CycleTimeUpDown.Value = this.EditingLayer.Colors.Rainbow.CycleTime;
+			this.ColorEffect_Rainbow_BrightnessUpDown.Value = this.EditingLayer.Colors.Rainbow.Brightness;
+			this.ColorEffect_Rainbow_OpacityUpDown.Value = this.EditingLayer.Colors.Rainbow.Opacity;
+			this.ColorEffect_Rainbow_InvertCheckBox.IsChecked = this.EditingLayer.Colors.Rainbow.Invert;
+			this.ColorEffect_Rainbow_DirectionComboBox.SelectedValue = this.EditingLayer.Colors.Rainbow.Direction;
+
+			this.ColorEffect_DefinedRows_Row1Picker.SelectedColor = this.EditingLayer.Colors.DefinedRows.Color1;
+			this.ColorEffect_DefinedRows_Row2Picker.SelectedColor = this.EditingLayer.Colors.DefinedRows.Color2;
+			this.ColorEffect_DefinedRows_Row3Picker.SelectedColor = this.EditingLayer.Colors.DefinedRows.Color3;
+			this.ColorEffect_DefinedRows_Row4Picker.SelectedColor = this.EditingLayer.Colors.DefinedRows.Color4;
+			this.ColorEffect_DefinedRows_Row5Picker.SelectedColor = this.EditingLayer.Colors.DefinedRows.Color5;
+			this.ColorEffect_DefinedRows_Row6Picker.SelectedColor = this.EditingLayer.Colors.DefinedRows.Color6;
+			this.ColorEffect_DefinedRows_Row7Picker.SelectedColor = this.EditingLayer.Colors.DefinedRows.Color7;
+
+			this.ColorEffect_CpuUsage_Color1Picker.SelectedColor = this.EditingLayer.Colors.CpuUsage.Color1;
+			this.ColorEffect_CpuUsage_Color2Picker.SelectedColor = this.EditingLayer.Colors.CpuUsage.Color2;
+			this.ColorEffect_CpuUsage_Color3Picker.SelectedColor = this.EditingLayer.Colors.CpuUsage.Color3;
+			this.ColorEffect_CpuUsage_Color4Picker.SelectedColor = this.EditingLayer.Colors.CpuUsage.Color4;
+			this.ColorEffect_CpuUsage_Color5Picker.SelectedColor = this.EditingLayer.Colors.CpuUsage.Color5;
+
+			this.ColorEffect_GpuUsage_Color1Picker.SelectedColor = this.EditingLayer.Colors.GpuUsage.Color1;
+			this.ColorEffect_GpuUsage_Color2Picker.SelectedColor = this.EditingLayer.Colors.GpuUsage.Color2;
+			this.ColorEffect_GpuUsage_Color3Picker.SelectedColor = this.EditingLayer.Colors.GpuUsage.Color3;
+			this.ColorEffect_GpuUsage_Color4Picker.SelectedColor = this.EditingLayer.Colors.GpuUsage.Color4;
+			this.ColorEffect_GpuUsage_Color5Picker.SelectedColor = this.EditingLayer.Colors.GpuUsage.Color5;
+
+			this.ColorEffect_WindowsAccent_RefreshTimeUpDown.Value = this.EditingLayer.Colors.WindowsAccent.RefreshTime;
+		}
+
 		/// <summary>
 		/// These overloads only adapt the different WPF event signatures (click, picker value
 		/// change, selection change) to the single copy routine.
