@@ -208,30 +208,21 @@ namespace CorsairEffectsEngine.Input
 
             using (stream)
             {
-                int length = lighting.GetMaxOutputReportLength();
                 int key = 0;
                 while (key < CEE.ByteArraySize)
                 {
-                    // Byte 0 is the report id; the command starts at byte 1.
-                    byte[] packet = new byte[length];
-                    packet[1] = 0x07;
-                    packet[2] = 0x40;
+                    byte[] message = DeviceOutput.Message(DeviceOutput.CommandSet, 0x40);
                     int pair = 0;
                     for (; pair < PairsPerPacket && key < CEE.ByteArraySize; pair++, key++)
                     {
-                        packet[5 + pair * 2] = (byte)key;
-                        packet[6 + pair * 2] = HidAndVendorInput;
+                        message[4 + pair * 2] = (byte)key;
+                        message[5 + pair * 2] = HidAndVendorInput;
                     }
-                    packet[3] = (byte)pair;
-                    stream.Write(packet);
+                    message[2] = (byte)pair;
+                    DeviceOutput.WriteMessage(stream, message);
                 }
 
-                byte[] commit = new byte[length];
-                commit[1] = 0x07;
-                commit[2] = 0x05;
-                commit[3] = 0x02;
-                commit[5] = 0x03;
-                stream.Write(commit);
+                DeviceOutput.WriteMessage(stream, DeviceOutput.Message(DeviceOutput.CommandSet, 0x05, 0x02, 0x00, 0x03));
             }
             return true;
         }
