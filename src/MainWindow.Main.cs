@@ -186,11 +186,11 @@ namespace CorsairEffectsEngine
             }));
             UpdateFramesPerSecond.Delegate = (rendered, sent) => Dispatcher.BeginInvoke(new Action(() =>
                 ActualFramesPerSecond.Content = string.Format(StringDB.GetMessage("ActualFramesPerSecond"), rendered, sent)));
-            KeyboardPreview.Delegate = () => Dispatcher.BeginInvoke(new Action(() =>
+            KeyboardPreview.Delegate = () =>
             {
                 if (Options.Settings.DisplayLiveKeyboardPreview || showHeatmap)
-                    ColorKeys();
-            }));
+                    Dispatcher.BeginInvoke(new Action(ColorKeys));
+            };
         }
 
         private void AddLogLine(int type, string text)
