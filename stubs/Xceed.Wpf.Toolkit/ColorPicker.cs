@@ -1,18 +1,16 @@
 // A small stand-in for the Extended WPF Toolkit's ColorPicker, written for this project.
-using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Input;
 using System.Windows.Media;
 
 namespace Xceed.Wpf.Toolkit
 {
     /// <summary>
-    /// A colour swatch that opens a popup with A/R/G/B sliders and a hex text box. The alpha
-    /// slider is shown only with UsingAlphaChannel; without it every colour the user picks is
-    /// opaque, so a hidden alpha can never make a colour invisible. Colours set from code are
-    /// kept as given. SelectedColorChanged fires on every real change, from the user or code.
+    /// A colour swatch that opens a popup with R, G and B sliders. An A slider is shown only with
+    /// UsingAlphaChannel; without it every colour the user picks is opaque, so a hidden alpha can
+    /// never make a colour invisible. Colours set from code are kept as given.
+    /// SelectedColorChanged fires on every real change, from the user or code.
     /// </summary>
     public class ColorPicker : ContentControl
     {
@@ -31,14 +29,12 @@ namespace Xceed.Wpf.Toolkit
 
         private readonly ToggleButton swatchButton;
         private readonly Border swatch;
-        private readonly Border preview;
         private readonly Popup popup;
         private readonly Slider alphaSlider;
         private readonly Slider redSlider;
         private readonly Slider greenSlider;
         private readonly Slider blueSlider;
         private readonly Grid alphaRow;
-        private readonly TextBox hexBox;
 
         /// <summary>
         /// Set while the sliders are moved to show a colour, so that their own change events do
@@ -54,12 +50,11 @@ namespace Xceed.Wpf.Toolkit
                 Padding = new Thickness(3),
                 HorizontalContentAlignment = HorizontalAlignment.Stretch,
                 VerticalContentAlignment = VerticalAlignment.Stretch,
-                Content = Checkered(this.swatch)
+                Content = this.swatch
             };
             this.swatchButton.Checked += (s, e) => this.popup.IsOpen = true;
             this.swatchButton.Unchecked += (s, e) => this.popup.IsOpen = false;
 
-            this.preview = new Border { Height = 24, BorderBrush = SystemColors.ControlDarkBrush, BorderThickness = new Thickness(1) };
             this.alphaSlider = MakeSlider();
             this.redSlider = MakeSlider();
             this.greenSlider = MakeSlider();
@@ -67,17 +62,11 @@ namespace Xceed.Wpf.Toolkit
             this.alphaRow = this.MakeRow("A", this.alphaSlider);
             this.alphaRow.Visibility = Visibility.Collapsed;
 
-            this.hexBox = new TextBox { Margin = new Thickness(0, 6, 0, 0) };
-            this.hexBox.KeyDown += (s, e) => { if (e.Key == Key.Enter) this.CommitHex(); };
-            this.hexBox.LostKeyboardFocus += (s, e) => this.CommitHex();
-
             var panel = new StackPanel { Margin = new Thickness(6), Width = 220 };
-            panel.Children.Add(Checkered(this.preview));
             panel.Children.Add(this.alphaRow);
             panel.Children.Add(this.MakeRow("R", this.redSlider));
             panel.Children.Add(this.MakeRow("G", this.greenSlider));
             panel.Children.Add(this.MakeRow("B", this.blueSlider));
-            panel.Children.Add(this.hexBox);
 
             this.popup = new Popup
             {
@@ -97,7 +86,6 @@ namespace Xceed.Wpf.Toolkit
             this.popup.Opened += (s, e) => this.swatchButton.IsHitTestVisible = false;
             this.popup.Closed += (s, e) =>
             {
-                this.CommitHex();
                 this.swatchButton.IsChecked = false;
                 this.swatchButton.IsHitTestVisible = true;
             };
@@ -145,20 +133,15 @@ namespace Xceed.Wpf.Toolkit
         {
             var picker = (ColorPicker)d;
             picker.alphaRow.Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed;
-            picker.ShowColor();
         }
 
         /// <summary>
-        /// No colour shows as an empty (checkered) swatch and empty text; the sliders then stay
-        /// where they were.
+        /// No colour shows as an empty swatch; the sliders then stay where they were.
         /// </summary>
         private void ShowColor()
         {
             var color = this.SelectedColor;
-            Brush brush = color.HasValue ? new SolidColorBrush(color.Value) : Brushes.Transparent;
-            this.swatch.Background = brush;
-            this.preview.Background = brush;
-            this.hexBox.Text = color.HasValue ? this.ToHex(color.Value) : "";
+            this.swatch.Background = color.HasValue ? new SolidColorBrush(color.Value) : Brushes.Transparent;
             if (!color.HasValue) return;
             this.showingColor = true;
             this.alphaSlider.Value = color.Value.A;
@@ -166,13 +149,6 @@ namespace Xceed.Wpf.Toolkit
             this.greenSlider.Value = color.Value.G;
             this.blueSlider.Value = color.Value.B;
             this.showingColor = false;
-        }
-
-        private string ToHex(Color color)
-        {
-            if (this.UsingAlphaChannel)
-                return string.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", color.A, color.R, color.G, color.B);
-            return string.Format("#{0:X2}{1:X2}{2:X2}", color.R, color.G, color.B);
         }
 
         private void Slider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
@@ -183,44 +159,15 @@ namespace Xceed.Wpf.Toolkit
                 (byte)this.redSlider.Value, (byte)this.greenSlider.Value, (byte)this.blueSlider.Value);
         }
 
-        /// <summary>
-        /// Takes "#AARRGGBB" or "#RRGGBB" (the "#" may be left out); anything else puts the
-        /// current colour's text back. Untouched text is not taken again: without the alpha
-        /// channel that would turn a see-through colour set from code opaque just by opening
-        /// and closing the popup.
-        /// </summary>
-        private void CommitHex()
-        {
-            var current = this.SelectedColor;
-            if (current.HasValue &&
-                string.Equals(this.hexBox.Text.Trim(), this.ToHex(current.Value), System.StringComparison.OrdinalIgnoreCase))
-                return;
-            string text = this.hexBox.Text.Trim().TrimStart('#');
-            uint number;
-            if ((text.Length == 6 || text.Length == 8) &&
-                uint.TryParse(text, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out number))
-            {
-                byte alpha = text.Length == 8 ? (byte)(number >> 24) : (byte)255;
-                if (!this.UsingAlphaChannel) alpha = 255;
-                this.SelectedColor = Color.FromArgb(alpha, (byte)(number >> 16), (byte)(number >> 8), (byte)number);
-            }
-            this.ShowColor();
-        }
-
         private Grid MakeRow(string name, Slider slider)
         {
             var row = new Grid { Margin = new Thickness(0, 4, 0, 0) };
             row.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(16) });
             row.ColumnDefinitions.Add(new ColumnDefinition());
-            row.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(30) });
             var label = new TextBlock { Text = name, VerticalAlignment = VerticalAlignment.Center };
-            var number = new TextBlock { TextAlignment = TextAlignment.Right, VerticalAlignment = VerticalAlignment.Center };
-            number.SetBinding(TextBlock.TextProperty, new System.Windows.Data.Binding("Value") { Source = slider });
             Grid.SetColumn(slider, 1);
-            Grid.SetColumn(number, 2);
             row.Children.Add(label);
             row.Children.Add(slider);
-            row.Children.Add(number);
             slider.ValueChanged += this.Slider_ValueChanged;
             return row;
         }
@@ -237,27 +184,6 @@ namespace Xceed.Wpf.Toolkit
                 IsSnapToTickEnabled = true,
                 VerticalAlignment = VerticalAlignment.Center
             };
-        }
-
-        /// <summary>
-        /// Puts a checker pattern behind a colour border so that a see-through colour is seen as
-        /// such.
-        /// </summary>
-        private static Border Checkered(Border colorBorder)
-        {
-            var squares = new GeometryDrawing(Brushes.LightGray, null,
-                Geometry.Parse("M 0 0 H 4 V 4 H 0 Z M 4 4 H 8 V 8 H 4 Z"));
-            var checker = new DrawingBrush(squares)
-            {
-                TileMode = TileMode.Tile,
-                Viewport = new Rect(0, 0, 8, 8),
-                ViewportUnits = BrushMappingMode.Absolute,
-                Viewbox = new Rect(0, 0, 8, 8),
-                ViewboxUnits = BrushMappingMode.Absolute
-            };
-            var back = new Border { Background = Brushes.White };
-            back.Child = new Border { Background = checker, Child = colorBorder };
-            return back;
         }
     }
 }
