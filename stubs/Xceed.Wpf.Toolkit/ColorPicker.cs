@@ -16,8 +16,7 @@ namespace Xceed.Wpf.Toolkit
     {
         public static readonly DependencyProperty SelectedColorProperty = DependencyProperty.Register(
             "SelectedColor", typeof(Color?), typeof(ColorPicker),
-            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-                OnSelectedColorPropertyChanged));
+            new FrameworkPropertyMetadata(null, OnSelectedColorPropertyChanged));
 
         public static readonly DependencyProperty UsingAlphaChannelProperty = DependencyProperty.Register(
             "UsingAlphaChannel", typeof(bool), typeof(ColorPicker),

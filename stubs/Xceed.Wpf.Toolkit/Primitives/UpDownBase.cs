@@ -20,8 +20,7 @@ namespace Xceed.Wpf.Toolkit.Primitives
     {
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
             "Value", typeof(T?), typeof(UpDownBase<T>),
-            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-                OnValuePropertyChanged, CoerceValueProperty));
+            new FrameworkPropertyMetadata(null, OnValuePropertyChanged, CoerceValueProperty));
 
         /// <summary>
         /// Null means no lower limit.
