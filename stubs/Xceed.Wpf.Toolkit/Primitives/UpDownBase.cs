@@ -58,9 +58,7 @@ namespace Xceed.Wpf.Toolkit.Primitives
                 VerticalContentAlignment = VerticalAlignment.Center,
                 HorizontalContentAlignment = HorizontalAlignment.Right
             };
-            // Preview, because a single-line TextBox uses the arrow keys itself and marks them
-            // handled.
-            this.textBox.PreviewKeyDown += this.TextBox_PreviewKeyDown;
+            this.textBox.PreviewKeyDown += (s, e) => { if (e.Key == Key.Enter) this.CommitText(); };
             this.textBox.LostKeyboardFocus += (s, e) => this.CommitText();
 
             var upButton = this.MakeStepButton("M 0 4 L 4 0 L 8 4 Z");
@@ -198,24 +196,6 @@ namespace Xceed.Wpf.Toolkit.Primitives
                 return;
             }
             this.Value = this.Clamp(up ? this.Add(value.Value, this.Increment) : this.Subtract(value.Value, this.Increment));
-        }
-
-        private void TextBox_PreviewKeyDown(object sender, KeyEventArgs e)
-        {
-            switch (e.Key)
-            {
-                case Key.Enter:
-                    this.CommitText();
-                    break;
-                case Key.Up:
-                    this.Step(true);
-                    e.Handled = true;
-                    break;
-                case Key.Down:
-                    this.Step(false);
-                    e.Handled = true;
-                    break;
-            }
         }
 
         private RepeatButton MakeStepButton(string arrow)
