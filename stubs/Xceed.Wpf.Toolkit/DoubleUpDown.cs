@@ -1,21 +1,15 @@
 // A small stand-in for the Extended WPF Toolkit's DoubleUpDown, written for this project.
 using System.Globalization;
-using System.Windows;
 using Xceed.Wpf.Toolkit.Primitives;
 
 namespace Xceed.Wpf.Toolkit
 {
     /// <summary>
-    /// Decimal up-down box; steps by 1.0 unless Increment says otherwise. Numbers are typed and
-    /// shown in the user's culture, so "0,5" is a half where the comma is the decimal mark.
+    /// Decimal up-down box; steps by Increment. Numbers are typed and shown in the user's
+    /// culture, so "0,5" is a half where the comma is the decimal mark.
     /// </summary>
     public class DoubleUpDown : UpDownBase<double>
     {
-        static DoubleUpDown()
-        {
-            IncrementProperty.OverrideMetadata(typeof(DoubleUpDown), new FrameworkPropertyMetadata(1.0));
-        }
-
         protected override double Add(double a, double b)
         {
             return a + b;

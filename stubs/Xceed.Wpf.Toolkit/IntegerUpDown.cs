@@ -1,20 +1,14 @@
 // A small stand-in for the Extended WPF Toolkit's IntegerUpDown, written for this project.
 using System.Globalization;
-using System.Windows;
 using Xceed.Wpf.Toolkit.Primitives;
 
 namespace Xceed.Wpf.Toolkit
 {
     /// <summary>
-    /// Whole-number up-down box; steps by 1 unless Increment says otherwise.
+    /// Whole-number up-down box; steps by Increment.
     /// </summary>
     public class IntegerUpDown : UpDownBase<int>
     {
-        static IntegerUpDown()
-        {
-            IncrementProperty.OverrideMetadata(typeof(IntegerUpDown), new FrameworkPropertyMetadata(1));
-        }
-
         protected override int Add(int a, int b)
         {
             return a + b;

@@ -36,10 +36,6 @@ namespace Xceed.Wpf.Toolkit.Primitives
             "Maximum", typeof(T?), typeof(UpDownBase<T>),
             new FrameworkPropertyMetadata(null, OnRangeChanged));
 
-        /// <summary>
-        /// The derived classes override the default with their own "one", which a generic base
-        /// cannot name.
-        /// </summary>
         public static readonly DependencyProperty IncrementProperty = DependencyProperty.Register(
             "Increment", typeof(T), typeof(UpDownBase<T>),
             new FrameworkPropertyMetadata(default(T)));
