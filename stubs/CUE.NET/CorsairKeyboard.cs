@@ -17,24 +17,12 @@ namespace CUE.NET.Devices.Generic
         public CorsairKeyboard()
         {
             foreach (CorsairLedId id in Enum.GetValues(typeof(CorsairLedId)))
-            {
-                if (id != CorsairLedId.Invalid)
-                    leds[id] = new CorsairLed(id);
-            }
+                leds[id] = new CorsairLed();
         }
 
-        /// <summary>
-        /// Null for an id the keyboard has no light for, as the real wrapper answers for keys a
-        /// model lacks.
-        /// </summary>
         public CorsairLed this[CorsairLedId id]
         {
-            get
-            {
-                CorsairLed led;
-                leds.TryGetValue(id, out led);
-                return led;
-            }
+            get { return leds[id]; }
         }
 
         /// <summary>
@@ -48,13 +36,6 @@ namespace CUE.NET.Devices.Generic
 
     public class CorsairLed
     {
-        public CorsairLed(CorsairLedId id)
-        {
-            Id = id;
-            Color = new CorsairColor(0, 0, 0);
-        }
-
-        public CorsairLedId Id { get; private set; }
         public CorsairColor Color { get; set; }
     }
 

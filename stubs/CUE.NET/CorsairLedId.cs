@@ -9,8 +9,6 @@ namespace CUE.NET.Devices.Generic.Enums
     /// </summary>
     public enum CorsairLedId
     {
-        Invalid = 0,
-
         MR, M1, M2, M3, Brightness, WinLock, Mute, Stop, ScanPreviousTrack, PlayPause, ScanNextTrack,
         LedProgramming, Logo, Key_Profile,
 

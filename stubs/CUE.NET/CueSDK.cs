@@ -9,8 +9,6 @@ namespace CUE.NET
     /// </summary>
     public static class CueSDK
     {
-        public static bool IsInitialized { get; private set; }
-
         /// <summary>
         /// The keyboard the SDK controls; null until Initialize.
         /// </summary>
@@ -24,7 +22,6 @@ namespace CUE.NET
         {
             if (KeyboardSDK == null)
                 KeyboardSDK = new CorsairKeyboard();
-            IsInitialized = true;
         }
     }
 }
