@@ -16,6 +16,8 @@ namespace CorsairEffectsEngine.ColorEffects
             var animHue = 0d;
             var direction = layer.Colors.Rainbow.Direction;
             var brightness = layer.Colors.Rainbow.Brightness / 255d;
+            // Invert shifts every hue half a turn; ColorFromHSV wraps it back into 0 to 360.
+            var invertHue = layer.Colors.Rainbow.Invert == true ? 180 : 0;
 
             layer.ColorTimer.AnimationStep(layer.Colors.Rainbow.CycleTime);
 
@@ -49,7 +51,7 @@ namespace CorsairEffectsEngine.ColorEffects
                             break;
                     }
 
-                    layer.Keyboard.Canvas[col, row] = Helpers.ColorFromHSV(layer.Colors.Rainbow.Opacity, animHue * 360, 1, brightness);
+                    layer.Keyboard.Canvas[col, row] = Helpers.ColorFromHSV(layer.Colors.Rainbow.Opacity, animHue * 360 + invertHue, 1, brightness);
                 }
             }
 
@@ -75,7 +77,7 @@ namespace CorsairEffectsEngine.ColorEffects
                         break;
                 }
 
-                layer.Mousepad.ColorLight(mousepadRow, Helpers.ColorFromHSV(layer.Colors.Rainbow.Opacity, animHue * 360, 1, brightness));
+                layer.Mousepad.ColorLight(mousepadRow, Helpers.ColorFromHSV(layer.Colors.Rainbow.Opacity, animHue * 360 + invertHue, 1, brightness));
             }
             #endregion
         }
