@@ -101,7 +101,11 @@ namespace CorsairEffectsEngine.EngineComponents
         public double GetUsage()
         {
             if (timer == null)
-                timer = new Timer(Sample, null, 0, Timeout.Infinite);
+            {
+                // Sample reschedules through the field, so the timer starts only once it is set.
+                timer = new Timer(Sample, null, Timeout.Infinite, Timeout.Infinite);
+                timer.Change(0, Timeout.Infinite);
+            }
             return usage;
         }
 
