@@ -75,9 +75,9 @@ namespace CorsairEffectsEngine
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
+            SetDelegates();
             Options.Load();
             StringDB.Load(Options.Settings.Language);
-            SetDelegates();
             FillLists();
             ApplyTexts();
             OptionsToWindow();
