@@ -29,11 +29,12 @@ namespace CorsairEffectsEngine
         #region ###################### State ######################
 
         /// <summary>
-        /// The copy of a layer that the editing panel changes; accept puts it in place of the
-        /// original at EditingLayerIndex, cancel drops it.
+        /// The copy of a layer that the editing panel changes; accept puts it in place of
+        /// EditingOriginal wherever that layer stands then (and drops it if that layer was
+        /// deleted), cancel drops it.
         /// </summary>
         private Layer EditingLayer;
-        private int EditingLayerIndex;
+        private Layer EditingOriginal;
         /// <summary>
         /// False while the editing grids are filled from EditingLayer, so their change events
         /// write nothing back.
@@ -422,8 +423,8 @@ namespace CorsairEffectsEngine
         private void EditLayerButton_Click(object sender, RoutedEventArgs e)
         {
             if (LayerListBox.SelectedIndex < 0) return;
-            EditingLayerIndex = LayerListBox.SelectedIndex;
-            EditingLayer = CopyLayer(Layers.Collection[EditingLayerIndex]);
+            EditingOriginal = Layers.Collection[LayerListBox.SelectedIndex];
+            EditingLayer = CopyLayer(EditingOriginal);
 
             EditingLoaded = false;
             ColorEffectComboBox.SelectedValue = EditingLayer.Colors.SelectedEffect;
@@ -439,8 +440,9 @@ namespace CorsairEffectsEngine
         {
             if (EditingLayer == null) return;
             EditingLayer.UpdateName(EditingLayer.Colors.SelectedEffect);
-            if (EditingLayerIndex < Layers.Collection.Count)
-                Layers.Collection[EditingLayerIndex] = EditingLayer;
+            int index = Layers.Collection.IndexOf(EditingOriginal);
+            if (index >= 0)
+                Layers.Collection[index] = EditingLayer;
             Profiles.UnsavedChanges = true;
             EndEditing();
         }
