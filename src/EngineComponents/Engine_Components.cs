@@ -764,11 +764,11 @@ namespace CorsairEffectsEngine.EngineComponents
                                     deviceOutput.UpdateKeyboard(SelectedDevices.Keyboard.Pointer, RenderedKeyboardKeys);
                             }
                         }
-                        // The mouse and mousepad are sent only once a keyboard frame exists,
-                        // because their arrays are filled by the same GenerateFrame call.
-                        if (SelectedDevices.Mouse != null && SelectedDevices.Mouse.Pointer != null)
+                        // A mouse or mousepad chosen after the last frame has no array until
+                        // the next GenerateFrame, so each is sent only once its array exists.
+                        if (RenderedMouseKeys != null && SelectedDevices.Mouse != null && SelectedDevices.Mouse.Pointer != null)
                             deviceOutput.UpdateMouse(SelectedDevices.Mouse.Pointer, RenderedMouseKeys);
-                        if (SelectedDevices.Mousepad != null && SelectedDevices.Mousepad.Pointer != null)
+                        if (RenderedMousepadKeys != null && SelectedDevices.Mousepad != null && SelectedDevices.Mousepad.Pointer != null)
                             deviceOutput.UpdateMousepad(SelectedDevices.Mousepad.Pointer, RenderedMousepadKeys);
 
                         // Increment our frames sent for the FPS counter.
