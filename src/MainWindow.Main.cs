@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
@@ -184,6 +183,7 @@ namespace CorsairEffectsEngine
             {
                 LayerListBox.ItemsSource = Layers.Collection;
                 LayerListBox.Items.Refresh();
+                UpdateKeyboardOverlay();
             }));
             UpdateFramesPerSecond.Delegate = (rendered, sent) => Dispatcher.BeginInvoke(new Action(() =>
                 ActualFramesPerSecond.Content = string.Format(StringDB.GetMessage("ActualFramesPerSecond"), rendered, sent)));
@@ -402,29 +402,11 @@ namespace CorsairEffectsEngine
             Profiles.UnsavedChanges = true;
         }
 
-        /// <summary>
-        /// A new layer for the selected keyboard with copies of every settings object of source.
-        /// </summary>
-        private static Layer CopyLayer(Layer source)
-        {
-            return new Layer(source.ID, source.Name)
-            {
-                Colors = source.Colors.ShallowCopy(),
-                SpectroSettings = source.SpectroSettings.ShallowCopy(),
-                RandomLightsSettings = source.RandomLightsSettings.ShallowCopy(),
-                SwipeSettings = source.SwipeSettings.ShallowCopy(),
-                CpuUsageSettings = source.CpuUsageSettings.ShallowCopy(),
-                ReactiveSettings = source.ReactiveSettings.ShallowCopy(),
-                StaticLightsSettings = source.StaticLightsSettings.ShallowCopy(),
-                SelectedKeySettings = source.SelectedKeySettings.ShallowCopy()
-            };
-        }
-
         private void EditLayerButton_Click(object sender, RoutedEventArgs e)
         {
             if (LayerListBox.SelectedIndex < 0) return;
             EditingOriginal = Layers.Collection[LayerListBox.SelectedIndex];
-            EditingLayer = CopyLayer(EditingOriginal);
+            EditingLayer = Layers.CopyLayer(EditingOriginal);
 
             EditingLoaded = false;
             ColorEffectComboBox.SelectedValue = EditingLayer.Colors.SelectedEffect;
@@ -813,16 +795,6 @@ namespace CorsairEffectsEngine
             Options.Settings.KeyboardLayout = KeyboardLayoutComboBox.SelectedItem as string ?? "None";
             Options.Settings.MouseModel = MouseModelComboBox.SelectedItem as string ?? "";
             Options.Settings.MousepadModel = MousepadModelComboBox.SelectedItem as string ?? "";
-            if (sender == KeyboardModelComboBox)
-            {
-                var layers = Layers.Collection;
-                Layers.Collection = new ObservableCollection<Layer>();
-                new DeviceHandler().GetSelectedDevices();
-                if (SelectedDevices.Keyboard != null)
-                    Layers.Collection = new ObservableCollection<Layer>(layers.Select(CopyLayer));
-                LayerListBox.ItemsSource = Layers.Collection;
-                UpdateKeyboardOverlay();
-            }
             EngineState.State = "RequestChangeCorsairDevice";
         }
 

@@ -253,7 +253,23 @@ namespace CorsairEffectsEngine.EngineComponents
                         EngineState.State = "Running";
                         break;
                     case "RequestChangeCorsairDevice":  // Used when changing the Corsair active device in the options.
+                        string keyboardModel = SelectedDevices.Keyboard?.Name;
                         deviceHandler.GetSelectedDevices();
+                        // The layers are sized for one keyboard, so another model gets them rebuilt
+                        // here, between frames, on the UI thread as in "RequestChangeProfile";
+                        // without a keyboard there are no layers.
+                        if (SelectedDevices.Keyboard?.Name != keyboardModel)
+                        {
+                            App.Current.Dispatcher.Invoke(() =>
+                            {
+                                var rebuilt = new ObservableCollection<Layer>();
+                                if (SelectedDevices.Keyboard != null)
+                                    foreach (Layer oldLayer in Layers.Collection)
+                                        rebuilt.Add(Layers.CopyLayer(oldLayer));
+                                Layers.Collection = rebuilt;
+                            });
+                            UpdateDataContext.Update();
+                        }
                         if (SelectedDevices.Keyboard != null)
                             deviceHandler.InitializeKeyboard(ref SelectedDevices.Keyboard);
                         if (SelectedDevices.Mousepad != null)

@@ -29,7 +29,8 @@ namespace CorsairEffectsEngine.Support_Classes
     }
 
     /// <summary>
-    /// Refreshes the layer list after Layers.Collection was replaced or a layer renamed.
+    /// Refreshes the layer list and the keyboard view after Layers.Collection was replaced (a
+    /// profile loaded, another keyboard chosen) or a layer renamed.
     /// </summary>
     public static class UpdateDataContext
     {
