@@ -785,8 +785,7 @@ namespace CorsairEffectsEngine
 
         /// <summary>
         /// Stores the four device choices and lets the engine select and set up the devices. The
-        /// layers' canvases are sized for one keyboard, so a new keyboard model gets the layers
-        /// rebuilt for it first; meanwhile the engine renders an empty stack.
+        /// engine rebuilds the layers for a new keyboard model between frames.
         /// </summary>
         private void PeripheralsSettingsChanged(object sender, SelectionChangedEventArgs e)
         {
