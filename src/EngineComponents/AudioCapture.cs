@@ -197,7 +197,8 @@ namespace CorsairEffectsEngine.EngineComponents
             }
 
             AudioMeterInformationChannels channels = masterAudioDevice.AudioMeterInformation.PeakValues;
-            volumeAggregator.Add(channels[0], channels[1]);
+            // A mono device has one channel, which then stands for both sides.
+            volumeAggregator.Add(channels[0], channels[channels.Count > 1 ? 1 : 0]);
 
             // Samples reach the FFT only after a GetFrame call, and each call feeds exactly one
             // buffer.
@@ -206,13 +207,15 @@ namespace CorsairEffectsEngine.EngineComponents
             byte[] buffer = e.Buffer;
             int bytesRecorded = e.BytesRecorded;
             // Steps one frame at a time and reads two 32-bit floats per frame. Example: for stereo
-            // float BlockAlign is 8, with left at index and right at index + 4.
+            // float BlockAlign is 8, with left at index and right at index + 4; a mono frame's one
+            // sample is read for both.
             int bufferIncrement = wasapiCapture.WaveFormat.BlockAlign;
+            int secondChannel = wasapiCapture.WaveFormat.Channels > 1 ? 4 : 0;
 
             for (int index = 0; index < bytesRecorded; index += bufferIncrement)
             {
                 float sample32 = BitConverter.ToSingle(buffer, index);
-                float sample32_2 = BitConverter.ToSingle(buffer, index + 4);
+                float sample32_2 = BitConverter.ToSingle(buffer, index + secondChannel);
                 sampleAggregator.Add(sample32, sample32_2);
             }
 
