@@ -171,10 +171,10 @@ namespace CorsairEffectsEngine
 			layer.Colors.Gradient.Color4				= Color.FromArgb(255, 0, 255, 255);
 			layer.Colors.Gradient.Color5				= Color.FromArgb(255, 0, 0, 255);
 			layer.Colors.Gradient.Color1Offset			= 0.0;
-			layer.Colors.Gradient.Color1Offset			= 0.25;
-			layer.Colors.Gradient.Color1Offset			= 0.50;
-			layer.Colors.Gradient.Color1Offset			= 0.75;
-			layer.Colors.Gradient.Color1Offset			= 1.0;
+			layer.Colors.Gradient.Color2Offset			= 0.25;
+			layer.Colors.Gradient.Color3Offset			= 0.50;
+			layer.Colors.Gradient.Color4Offset			= 0.75;
+			layer.Colors.Gradient.Color5Offset			= 1.0;
 
 			layer.Colors.Gradient.Color3Enabled			= true;
 			layer.Colors.Gradient.Color4Enabled			= true;
