@@ -43,10 +43,11 @@ namespace CorsairEffectsEngine.MaskEffects
                     int historyItems = (int)cpureadings[0];
                     int thisReading;
                     int arrayLength = cpureadings.Length - 1;
-                    // Each graph starts its first segment at the bottom-right corner.
-                    lastCoord = new Coordinate(layer.Keyboard.Width, layer.Keyboard.Height);
+                    // Each graph starts its first segment at the bottom corner on the side of its
+                    // oldest reading: right for directionRight, left for directionLeft.
+                    lastCoord = new Coordinate(layer.CpuUsageSettings.GraphDirection == "directionLeft" ? 0 : layer.Keyboard.Width, layer.Keyboard.Height);
 
-                    for (int period = 1; period < arrayLength; period++)
+                    for (int period = 1; period <= arrayLength; period++)
                     {
                         // This wraps the index back into 1..arrayLength. Example with 11 elements:
                         // arrayLength 10, count 7 and period 5 give 12, which becomes 2.
@@ -57,10 +58,10 @@ namespace CorsairEffectsEngine.MaskEffects
                         switch (layer.CpuUsageSettings.GraphDirection)
                         {
                             case "directionRight":
-                                thisCoord = new Coordinate((double)(layer.Keyboard.Width - layer.Keyboard.Width / arrayLength * period), layer.Keyboard.Height - (cpureadings[thisReading] * layer.Keyboard.Height));
+                                thisCoord = new Coordinate(layer.Keyboard.Width - (double)layer.Keyboard.Width / arrayLength * period, layer.Keyboard.Height - (cpureadings[thisReading] * layer.Keyboard.Height));
                                 break;
                             case "directionLeft":
-                                thisCoord = new Coordinate((double)(layer.Keyboard.Width / arrayLength * period), layer.Keyboard.Height - (cpureadings[thisReading] * layer.Keyboard.Height));
+                                thisCoord = new Coordinate((double)layer.Keyboard.Width / arrayLength * period, layer.Keyboard.Height - (cpureadings[thisReading] * layer.Keyboard.Height));
                                 break;
                         }
                         layer.Keyboard.AddSlope(lastCoord, thisCoord, 255);
