@@ -130,7 +130,7 @@ namespace CorsairEffectsEngine.EngineComponents
                 else
                        if ((fill < (i - 1) * part) & (fill != 1))
                     Mask[i - 1] = 0;
-                else Mask[i - 1] = (byte)(fill * Lights * 255);
+                else Mask[i - 1] = (byte)((fill * Lights - (i - 1)) * 255);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace CorsairEffectsEngine.EngineComponents
                 else
                        if ((fill < (i - 1) * part) & (fill != 1))
                     Mask[Lights - i] = 0;
-                else Mask[Lights - i] = (byte)(fill * Lights * 255);
+                else Mask[Lights - i] = (byte)((fill * Lights - (i - 1)) * 255);
         }
 
         /// <summary>
@@ -168,13 +168,13 @@ namespace CorsairEffectsEngine.EngineComponents
                     Mask[minus + i] = 255;
                 else if (left <= (i - 1) * part)
                     Mask[minus + i] = 0;
-                else Mask[minus + i] = (byte)(left * plus * 255);
+                else Mask[minus + i] = (byte)((left * plus - (i - 1)) * 255);
 
                 if (right > i * part)
                     Mask[plus - i] = 255;
                 else if (right <= (i - 1) * part)
                     Mask[plus - i] = 0;
-                else Mask[plus - i] = (byte)(right * plus * 255);
+                else Mask[plus - i] = (byte)((right * plus - (i - 1)) * 255);
             }
             // The centre light follows the louder channel, so it comes on as soon as either side
             // makes sound.
