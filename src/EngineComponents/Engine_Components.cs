@@ -570,11 +570,12 @@ namespace CorsairEffectsEngine.EngineComponents
                     }
 
                     // A request is raised only on an actual state change, which avoids reloading
-                    // the same profile every 250 ms.
-                    if ((swap) && (profile_type_to_swap != Profiles.ProfileSwapSettings.CurrentState))
+                    // the same profile every 250 ms, and only while the engine runs, so a pending
+                    // request or a pause is not overwritten. The name is set before the request.
+                    if ((swap) && (profile_type_to_swap != Profiles.ProfileSwapSettings.CurrentState) && (EngineState.State == "Running"))
                     {
-                        EngineState.State = "RequestChangeProfile";
                         EngineState.ProfileToLoad = profile_to_swap;
+                        EngineState.State = "RequestChangeProfile";
                         Profiles.ProfileSwapSettings.CurrentState = profile_type_to_swap;
                     }
                 }
