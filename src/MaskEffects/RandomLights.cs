@@ -23,7 +23,7 @@ namespace CorsairEffectsEngine.MaskEffects
         {
             // This model has 19 more keyboard lights, which is decided once when the class is
             // first used.
-            if (SelectedDevices.Keyboard.Name == "K95 RGB Platinum")
+            if (SelectedDevices.Keyboard?.Name == "K95 RGB Platinum")
                 KeyboardLights += 19;
             LightCount = KeyboardLights + MouseLights + MousepadLights;
             Lights = new LightFade[LightCount];
