@@ -30,14 +30,14 @@ namespace CorsairEffectsEngine.MaskEffects
             {
                 // With a one-way style, x stays 0 during the pass in the other direction.
                 if (layer.SwipeSettings.Style != "directionLeft")
-                    x = ((maskWidth + 12 * peakWidth) * layer.MaskTimer.MaskAnim) - ((maskHeight - 1) * peakWidth);
+                    x = ((maskWidth + 12 * peakWidth) * layer.MaskTimer.MaskAnim) - (6 * peakWidth);
 
                 layer.MaskTimer.PreviousAnim = layer.MaskTimer.MaskAnim;
             }
             else
             {
                 if (layer.SwipeSettings.Style != "directionRight")
-                    x = ((maskWidth + 12 * peakWidth) * (1 - layer.MaskTimer.MaskAnim)) - ((maskHeight - 1) * peakWidth);
+                    x = ((maskWidth + 12 * peakWidth) * (1 - layer.MaskTimer.MaskAnim)) - (6 * peakWidth);
 
                 layer.MaskTimer.PreviousAnim = layer.MaskTimer.MaskAnim;
             }
