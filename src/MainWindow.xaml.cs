@@ -430,6 +430,7 @@ namespace CorsairEffectsEngine
                 Log.NewMessage(3, "Failed to get a default audio device. Direction: " + direction.ToString() + ".");
                 Log.NewMessage(3, ex.Message);
             }
+            enumerator.Dispose();
             return device;
         }
 
